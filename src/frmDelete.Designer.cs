@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Data;
+using Intermec.Log;
 
 namespace Intermec.Application.SmartSystems.EventViewer
 {

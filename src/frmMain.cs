@@ -117,7 +117,9 @@ namespace Intermec.Application.SmartSystems.EventViewer {
                 loadSeverityDefaults(); // Load the defaults instead
             }
             // This must run before loadLiterals, because the ColName_* entries only apply once
-            // gridResult is true and the columns exist.
+            // gridResult is true and the columns exist. Mono binds the grid again when its window is
+            // made, which would undo the column settings, so the window is made first.
+            IntPtr gridWindow = dataGridView.Handle;
             initGrid();
 
             // Load the literals
@@ -1209,13 +1211,13 @@ namespace Intermec.Application.SmartSystems.EventViewer {
             }
             
             string path = "SSLOG_" + fileName + ".xml";
-            if (File.Exists("properties\\" + path)) {
+            if (File.Exists(Path.Combine("properties", path))) {
                 // Save the XML for contents
                 aProperties msg;
                 msg.name = fileName;
                 // The whole file is cached as text in arProperties. Later rows with the same
                 // catalog then skip the disk.
-                StreamReader sr = new StreamReader("properties\\" + path);
+                StreamReader sr = new StreamReader(Path.Combine("properties", path));
                 msg.xmlString = sr.ReadToEnd();
                 arProperties.Add(msg);
                 return true;
