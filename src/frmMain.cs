@@ -1013,6 +1013,8 @@ namespace Intermec.Application.SmartSystems.EventViewer {
             this.dataGridView.Columns["itcErrorModule"].Visible = false;
             this.dataGridView.Columns["system"].Visible = false;
             this.dataGridView.HorizontalScrollingOffset = 0;
+            // Mono sizes the columns to their headers alone while binding, so they are sized here.
+            this.dataGridView.AutoResizeColumns();
 
             return gotTable;
         } // end setTable
