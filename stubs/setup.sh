@@ -24,7 +24,7 @@ fi
 if [ -z "$(psql -d postgres -tAc "SELECT 1 FROM pg_database WHERE datname = 'IDRS'")" ]; then
     createdb IDRS
 fi
-psql -q -d IDRS -f "$here/ErrorLog.sql"
+PGOPTIONS="--client-min-messages=warning" psql -q -d IDRS -f "$here/ErrorLog.sql"
 
 # Mono keeps HKEY_LOCAL_MACHINE in this folder, with the key path in lower case.
 registry=/etc/mono/registry/LocalMachine/software/intermec/smartsystem
