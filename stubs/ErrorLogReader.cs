@@ -56,19 +56,13 @@ namespace Intermec.Log
 
         public bool ReadCount(ref int count)
         {
-            try
+            object read = null;
+            bool done = run(delegate(NpgsqlCommand cmd) { read = cmd.ExecuteScalar(); });
+            if (done)
             {
-                using (NpgsqlConnection connection = new NpgsqlConnection(connectionString))
-                {
-                    connection.Open();
-                    count = Convert.ToInt32(command(connection).ExecuteScalar());
-                }
-                return true;
+                count = Convert.ToInt32(read);
             }
-            catch (DbException)
-            {
-                return false;
-            }
+            return done;
         }
 
         /// <summary>
@@ -77,37 +71,38 @@ namespace Intermec.Log
         /// </summary>
         public bool ReadTable(DataTable table)
         {
-            try
-            {
-                using (NpgsqlConnection connection = new NpgsqlConnection(connectionString))
-                {
-                    connection.Open();
-                    new NpgsqlDataAdapter(command(connection)).Fill(table);
-                }
-                foreach (DataColumn column in table.Columns)
-                {
-                    Match spelled = Regex.Match(statement, @"\b" + Regex.Escape(column.ColumnName) + @"\b", RegexOptions.IgnoreCase);
-                    if (spelled.Success)
-                    {
-                        column.ColumnName = spelled.Value;
-                    }
-                }
-                return true;
-            }
-            catch (DbException)
+            if (!run(delegate(NpgsqlCommand cmd) { new NpgsqlDataAdapter(cmd).Fill(table); }))
             {
                 return false;
             }
+            foreach (DataColumn column in table.Columns)
+            {
+                Match spelled = Regex.Match(statement, @"\b" + Regex.Escape(column.ColumnName) + @"\b", RegexOptions.IgnoreCase);
+                if (spelled.Success)
+                {
+                    column.ColumnName = spelled.Value;
+                }
+            }
+            return true;
         }
 
         public bool Execute()
+        {
+            return run(delegate(NpgsqlCommand cmd) { cmd.ExecuteNonQuery(); });
+        }
+
+        /// <summary>
+        /// Runs the kept statement on a connection of its own, closed after it. False on any
+        /// database error.
+        /// </summary>
+        private bool run(Action<NpgsqlCommand> work)
         {
             try
             {
                 using (NpgsqlConnection connection = new NpgsqlConnection(connectionString))
                 {
                     connection.Open();
-                    command(connection).ExecuteNonQuery();
+                    work(command(connection));
                 }
                 return true;
             }
