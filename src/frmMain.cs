@@ -1457,8 +1457,11 @@ namespace Intermec.Application.SmartSystems.EventViewer {
             }
             
             // The first row is not remembered. Refreshing from it follows firstRecord, not a
-            // centred window.
+            // centred window. Taking a selection on moves sortOrd on one step, as dropping it does.
             if (selectedRowIndex != 0) {
+                if (selectedItemErrID == null) {
+                    sortOrd++;
+                }
                 selectedItemErrID = this.dataGridView["itcErrorID", this.selectedRowIndex].Value.ToString();
             }
             setTable();

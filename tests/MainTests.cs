@@ -82,17 +82,22 @@ namespace EventViewer.Tests
         }
 
         [Fact]
-        public void RefreshShowsRowsAddedSince()
+        public void RefreshShowsRowsAddedSinceNewestFirstAndKeepsTheSelection()
         {
             Rows(5);
             WorkingFolder();
             using (frmMain main = new frmMain(null))
             {
                 Assert.Equal("1 - 5 of 5 messages", Label(main));
+                Grid(main).CurrentCell = Grid(main)["Date", 2];
                 Add(6, 8);
                 Call(main, "refreshToolStripMenuItem_Click");
                 Assert.Equal("1 - 8 of 8 messages", Label(main));
-                Assert.Equal("8", Cell(main, "itcErrorID", 0));
+                for (int row = 0; row < 8; row++)
+                {
+                    Assert.Equal((8 - row).ToString(), Cell(main, "itcErrorID", row));
+                }
+                Assert.Equal("3", Cell(main, "itcErrorID", Grid(main).CurrentRow.Index));
             }
         }
 
