@@ -87,6 +87,7 @@ namespace EventViewer.Tests
             {
                 int page = Get<int>(main, "numRecords");
                 int first = Math.Min(25, 41 - page);
+                Grid(main).CurrentCell = Grid(main)["Date", 4];
                 WhenShown("frmGoto", delegate(Form go)
                 {
                     Get<TextBox>(go, "txtRecord").Text = "25";
