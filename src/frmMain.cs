@@ -848,9 +848,9 @@ namespace Intermec.Application.SmartSystems.EventViewer {
                         + ";SELECT row from #tempTable WHERE itcErrorID = '" + sqlEscape(selectedItemErrID) + "'");
                 }
                 dbReader.ReadTable(temp);
-                // The selected ID must still exist. Its 1-based position comes back as the first
-                // column of the first row.
-                curRow = temp.Rows[0].ItemArray[0].ToString();
+                // The selected ID's 1-based position comes back as the first column of the first
+                // row. When it is no longer there, the window starts at the first record.
+                curRow = temp.Rows.Count > 0 ? temp.Rows[0].ItemArray[0].ToString() : "1";
 
                 int select = int.Parse(curRow);
                 int rowStart, rowEnd;

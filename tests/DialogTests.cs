@@ -27,10 +27,13 @@ namespace EventViewer.Tests
             DateTime day = new DateTime(2026, 1, 2);
             using (frmMain main = new frmMain(null))
             {
+                // The selected message, 39, is a Debug one.
+                Grid(main).CurrentCell = Grid(main)["Date", 1];
                 Delete(main, delegate(Form delete) { Get<RadioButton>(delete, "rdoDebug").Checked = true; });
                 Assert.Equal(0, Count("itcSeverity = 4"));
                 Assert.Equal(30, Count("true"));
-                Assert.EndsWith(" of 30 messages", Label(main));
+                Assert.Equal("1 - " + Get<int>(main, "numRecords") + " of 30 messages", Label(main));
+                Assert.Equal("40", Cell(main, "itcErrorID", 0));
 
                 Delete(main, delegate(Form delete)
                 {
