@@ -920,6 +920,12 @@ namespace Intermec.Application.SmartSystems.EventViewer {
                 sortOrd++;
             }
 
+            // Binding makes the columns again under their names, so the captions shown are kept.
+            Dictionary<string, string> captions = new Dictionary<string, string>();
+            foreach (DataGridViewColumn column in dataGridView.Columns) {
+                captions[column.Name] = column.HeaderText;
+            }
+
             // Clear out datagridView for fresh data
             this.dataGridView.DataSource = null;
 
@@ -944,6 +950,11 @@ namespace Intermec.Application.SmartSystems.EventViewer {
 
             // bind the table to the grid
             this.dataGridView.DataSource = table;
+            foreach (DataGridViewColumn column in dataGridView.Columns) {
+                if (captions.ContainsKey(column.Name)) {
+                    column.HeaderText = captions[column.Name];
+                }
+            }
 
             // disable sorting on the message column - computed
             this.dataGridView.Columns["Message Text"].SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;

@@ -166,8 +166,7 @@ namespace EventViewer.Tests
         [Fact]
         public void LiteralsSetCaptionsAndSeveritiesAndAMalformedFileFallsBack()
         {
-            Rows(3);
-            Sql("UPDATE ErrorLog SET itcSeverity = 1 WHERE itcErrorID = 3");
+            Rows(40);
             // The file is read element by element, each on a line of its own.
             WorkingFolder("<Literals>\n<frmMain>\n<ButtonText_Next>Forward</ButtonText_Next>\n<ColName_Time>When</ColName_Time>\n"
                 + "<LabelText_Messages>%o0 to %o1 (%o2)</LabelText_Messages>\n</frmMain>\n"
@@ -176,9 +175,11 @@ namespace EventViewer.Tests
             {
                 Assert.Equal("Forward", Get<Button>(main, "btnNext").Text);
                 Assert.Equal("When", Grid(main).Columns["Date"].HeaderText);
-                Assert.Equal("1 to 3 (3)", Label(main));
+                Assert.Equal("1 to " + Get<int>(main, "numRecords") + " (40)", Label(main));
                 Assert.Equal("Fault", Cell(main, "Type", 0));
-                Assert.Equal("Unknown: 3", Cell(main, "Type", 1));
+                Assert.Equal("Unknown: 4", Cell(main, "Type", 1));
+                Call(main, "btnNext_Click");
+                Assert.Equal("When", Grid(main).Columns["Date"].HeaderText);
             }
 
             WorkingFolder("<Literals><frmMain><ButtonText_Next>Forward</frmMain>");
@@ -188,7 +189,7 @@ namespace EventViewer.Tests
                 Assert.Equal("XML LITERAL ERROR", message());
                 Assert.Equal("&Next", Get<Button>(main, "btnNext").Text);
                 Assert.Equal("Error", Cell(main, "Type", 0));
-                Assert.Equal("Information", Cell(main, "Type", 1));
+                Assert.Equal("Debug", Cell(main, "Type", 1));
             }
         }
     }
