@@ -1706,6 +1706,10 @@ namespace Intermec.Application.SmartSystems.EventViewer {
                 dataGridView.CurrentCell = dataGridView["Date", 0];
             }
             selectedRowIndex = this.dataGridView.CurrentRow.Index;
+            // Taking a selection on moves sortOrd on one step, as dropping it does.
+            if (selectedItemErrID == null) {
+                sortOrd++;
+            }
 
             // Each header maps to the database column it came from. Message Text sorts by message
             // number, not by the text shown.

@@ -114,10 +114,17 @@ namespace EventViewer.Tests
                 DataGridViewCellMouseEventArgs source = new DataGridViewCellMouseEventArgs(
                     grid.Columns["Source"].Index, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
 
-                for (int click = 1; click <= 2; click++)
+                for (int click = 1; click <= 3; click++)
                 {
+                    if (click == 2)
+                    {
+                        string before = Cell(main, "itcErrorID", 0);
+                        Call(main, "btnNext_Click");
+                        Assert.NotEqual(before, Cell(main, "itcErrorID", 0));
+                        selected = Cell(main, "itcErrorID", grid.CurrentRow.Index);
+                    }
                     Call(main, "dataGridView_ColHdrMouseClick", source);
-                    int descending = click == 1 ? 1 : -1;
+                    int descending = click == 2 ? -1 : 1;
                     for (int row = 1; row < grid.RowCount; row++)
                     {
                         Assert.True(descending * string.CompareOrdinal(Cell(main, "Source", row - 1), Cell(main, "Source", row)) >= 0);
