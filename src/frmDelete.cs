@@ -175,13 +175,13 @@ namespace Intermec.Application.SmartSystems.EventViewer
 
         /// <summary>
         /// Turning on the debug option greys out the calendar, because the date plays no part in
-        /// that delete.
+        /// that delete. Turning it off, for the date or the subsystem option, brings it back.
         /// </summary>
         private void rdoDebug_CheckedChanged(object sender, System.EventArgs e)
         {
             cbxSubSystem.Enabled = false;
-            monthCalendar1.Enabled = false;
-            monthCalendar1.BackColor = System.Drawing.Color.FromKnownColor(KnownColor.InactiveBorder);
+            monthCalendar1.Enabled = !rdoDebug.Checked;
+            monthCalendar1.BackColor = System.Drawing.Color.FromKnownColor(rdoDebug.Checked ? KnownColor.InactiveBorder : KnownColor.Window);
         }
 
         private void rdoDate_CheckedChanged(object sender, System.EventArgs e)

@@ -63,12 +63,15 @@ namespace EventViewer.Tests
             Rows(4);
             WorkingFolder();
             Func<string> message = null;
-            bool open = false;
+            bool open = false, calendar = false;
             using (frmMain main = new frmMain(null))
             {
                 WhenShown("frmDelete", delegate(Form delete)
                 {
+                    // From the Debug option to the subsystem one, whose delete takes the date again.
+                    Get<RadioButton>(delete, "rdoDebug").Checked = true;
                     Get<RadioButton>(delete, "rdoSubSystem").Checked = true;
+                    calendar = Get<MonthCalendar>(delete, "monthCalendar1").Enabled;
                     message = NextMessageBox();
                     Call(delete, "btnDelete_Click");
                     open = delete.DialogResult == DialogResult.None;
@@ -77,6 +80,7 @@ namespace EventViewer.Tests
                 Call(main, "deleteToolStripMenuItem_Click");
             }
             Assert.True(open);
+            Assert.True(calendar);
             Assert.Equal("Please select an item from the list", message());
             Assert.Equal(4, Count("true"));
         }
