@@ -1328,7 +1328,7 @@ namespace Intermec.Application.SmartSystems.EventViewer {
                     return; // no change
             }
 
-            numRecords = (dataGridView.Height - hscrollbarheight) / dataGridView.RowTemplate.Height - 1;
+            numRecords = (dataGridView.Height - hscrollbarheight - 2) / dataGridView.RowTemplate.Height - 1;
 
             // A selection that would fall off the shorter page resets to the first row.
             if (selectedRowIndex >= numRecords) {
