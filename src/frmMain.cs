@@ -473,6 +473,7 @@ namespace Intermec.Application.SmartSystems.EventViewer {
             // anything is applied.
             StreamReader sr = new StreamReader("literals.xml");
             literals = sr.ReadToEnd();
+            sr.Close();
 
             StringReader tr = new StringReader(literals);
             XmlTextReader xmlReader = new XmlTextReader(tr);
@@ -1232,6 +1233,7 @@ namespace Intermec.Application.SmartSystems.EventViewer {
                 // catalog then skip the disk.
                 StreamReader sr = new StreamReader(Path.Combine("properties", path));
                 msg.xmlString = sr.ReadToEnd();
+                sr.Close();
                 arProperties.Add(msg);
                 return true;
             }
