@@ -1475,13 +1475,18 @@ namespace Intermec.Application.SmartSystems.EventViewer {
                 }
             }
             
-            // The first row is not remembered. Refreshing from it follows firstRecord, not a
-            // centred window. Taking a selection on moves sortOrd on one step, as dropping it does.
+            // The first row is not remembered. Refreshing from it drops an earlier selection and
+            // follows firstRecord, not a centred window. Taking a selection on or dropping it moves
+            // sortOrd on one step.
             if (selectedRowIndex != 0) {
                 if (selectedItemErrID == null) {
                     sortOrd++;
                 }
                 selectedItemErrID = this.dataGridView["itcErrorID", this.selectedRowIndex].Value.ToString();
+            }
+            else if (selectedItemErrID != null) {
+                selectedItemErrID = null;
+                sortOrd++;
             }
             setTable();
 
