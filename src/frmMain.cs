@@ -1401,13 +1401,9 @@ namespace Intermec.Application.SmartSystems.EventViewer {
 
             if (frm.DialogResult == DialogResult.OK) {
 
-                // Jumps by record number. The refresh below clamps it to the last full page. The
-                // remembered selection is dropped, as paging does, so the refresh follows firstRecord.
+                // Jumps by record number. The refresh below clamps it to the last full page. From
+                // the first row it drops the remembered selection, so it follows firstRecord.
                 firstRecord = frm.iRecord;
-                if (selectedItemErrID != null) {
-                    selectedItemErrID = null;
-                    sortOrd++;
-                }
                 dataGridView.CurrentCell = dataGridView["Date", 0];
 
                 btnRefresh_Click(sender, e); // solve for messages
