@@ -139,7 +139,7 @@ namespace Intermec.Application.SmartSystems.EventViewer
 
         private void processNode(XmlTextReader xmlReader)
         {
-            switch (xmlReader.Name.ToString())
+            switch (xmlReader.Name)
             {
                 case "Title":
                     // ReadElementString moves the reader past the end tag. The outer loop then

@@ -631,7 +631,7 @@ namespace Intermec.Application.SmartSystems.EventViewer {
         private void processNode(XmlTextReader xmlReader) {
             // Unknown element names fall through with nothing read. The outer loop then steps into
             // their content.
-            switch (xmlReader.Name.ToString()) {
+            switch (xmlReader.Name) {
                 // Buttons
                 case "ButtonText_First":
                     btnFirst.Text = xmlReader.ReadElementString();
@@ -1206,7 +1206,7 @@ namespace Intermec.Application.SmartSystems.EventViewer {
                 String parms = table.Rows[rowNumber]["itcErrorParams"].ToString();
                 // An unmatched number keeps its number, then names the catalog and lists the
                 // params.
-                table.Rows[rowNumber]["Message Text"] = table.Rows[rowNumber]["Message Text"].ToString() + " not found in " + fileName.ToString() + " Error parms: " + parms.Replace(";;", " ");
+                table.Rows[rowNumber]["Message Text"] = table.Rows[rowNumber]["Message Text"].ToString() + " not found in " + fileName + " Error parms: " + parms.Replace(";;", " ");
             }
         } // end parseMessages
 

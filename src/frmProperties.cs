@@ -84,7 +84,7 @@ namespace Intermec.Application.SmartSystems.EventViewer
 
         private void processNode(XmlTextReader xmlReader)
         {
-            switch (xmlReader.Name.ToString())
+            switch (xmlReader.Name)
             {
                 case "Title":
                     Text = xmlReader.ReadElementString();
