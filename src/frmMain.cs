@@ -895,25 +895,25 @@ namespace Intermec.Application.SmartSystems.EventViewer {
                     // Paging by nested TOP. The inner query takes the first
                     // firstRecord+numRecords-1 rows in the current order. The middle query, in the
                     // opposite order, keeps the last numRecords of those. The outer query puts
-                    // them back in display order. Each (sortOrd = ++sortOrd) is applied before its
+                    // them back in display order. Each ++sortOrd is applied before its
                     // theOrder is read, so each of the three clauses gets the value produced by
                     // one more increment.
                     dbReader.Query("SELECT * FROM (SELECT TOP " + numRecords + " * FROM (SELECT TOP "
                         + (firstRecord + numRecords - (firstRecord > 0 ? 1 : 0)) + " itcErrorID, itcErrorSystemNum, itcErrorParams,"
                         + " itcErrorDate, itcSeverity, itcErrorModule, itcErrorMessageNum FROM ErrorLog WHERE itcDeviceUID ='" + sqlEscape(afilter) + "' ORDER BY "
-                        + sortBy + " " + (sortOrd = ++sortOrd).theOrder + ")X" + " ORDER BY "
-                        + sortBy + " " + (sortOrd = ++sortOrd).theOrder + " )Y"
+                        + sortBy + " " + (++sortOrd).theOrder + ")X" + " ORDER BY "
+                        + sortBy + " " + (++sortOrd).theOrder + " )Y"
                         + " ORDER BY "
-                        + sortBy + " " + (sortOrd = ++sortOrd).theOrder);
+                        + sortBy + " " + (++sortOrd).theOrder);
                 }
                 else {
                     dbReader.Query("SELECT * FROM (SELECT TOP " + numRecords + " * FROM (SELECT TOP "
                         + (firstRecord + numRecords - (firstRecord > 0 ? 1 : 0)) + " itcErrorID, itcErrorSystemNum, itcErrorParams,"
                         + " itcErrorDate, itcSeverity, itcErrorModule, itcErrorMessageNum FROM ErrorLog ORDER BY "
-                        + sortBy + " " + (sortOrd = ++sortOrd).theOrder + ")X" + " ORDER BY "
-                        + sortBy + " " + (sortOrd = ++sortOrd).theOrder + " )Y"
+                        + sortBy + " " + (++sortOrd).theOrder + ")X" + " ORDER BY "
+                        + sortBy + " " + (++sortOrd).theOrder + " )Y"
                         + " ORDER BY "
-                        + sortBy + " " + (sortOrd = ++sortOrd).theOrder);
+                        + sortBy + " " + (++sortOrd).theOrder);
                 }
 
                 // One more increment after the three in the query, so sortOrd ends up where the
