@@ -57,8 +57,7 @@ namespace Intermec.Application.SmartSystems.EventViewer
         private bool fillSubSystem()
         {
             reader.Query("SELECT DISTINCT itcErrorModule from ErrorLog");
-            bool flag = reader.ReadTable(table);
-            return flag;
+            return reader.ReadTable(table);
         }
 
         /// <summary>

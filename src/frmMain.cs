@@ -820,8 +820,7 @@ namespace Intermec.Application.SmartSystems.EventViewer {
 
             // ReadCount writes the row count into total by reference. Every paging step calls this
             // first, so total follows deletions and new events.
-            bool res = dbReader.ReadCount(ref total);
-            return res;
+            return dbReader.ReadCount(ref total);
         } // end setCount
 
         /*---------------------+
@@ -930,8 +929,7 @@ namespace Intermec.Application.SmartSystems.EventViewer {
             // Clear out datagridView for fresh data
             this.dataGridView.DataSource = null;
 
-            bool gotTable;
-            gotTable = dbReader.ReadTable(table);
+            bool gotTable = dbReader.ReadTable(table);
 
             // We now have the table that will display what we want to the user
             if (table.Columns["Type"] == null) {
@@ -1065,8 +1063,7 @@ namespace Intermec.Application.SmartSystems.EventViewer {
                         + "_" + table.Rows[i]["itcErrorModule"].ToString();
                 }
 
-                bool res = exists(fileName);
-                if (res == true) {
+                if (exists(fileName)) {
                     try {
                         // Any parse error shows a box for this row and leaves its text as it was.
                         // The other rows are still processed.
