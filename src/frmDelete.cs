@@ -74,12 +74,12 @@ namespace Intermec.Application.SmartSystems.EventViewer
             {
                 reader.Query("SELECT COUNT (itcErrorDate) FROM ErrorLog WHERE itcSeverity = 4");
             }
-            bool flag = reader.ReadCount(ref count);
-            if (flag && count <= 0)
+            bool hasDebug = reader.ReadCount(ref count);
+            if (hasDebug && count <= 0)
             {
-                flag = false;
+                hasDebug = false;
             }
-            return flag;
+            return hasDebug;
         }
 
         /// <summary>
@@ -191,12 +191,12 @@ namespace Intermec.Application.SmartSystems.EventViewer
 
         /// <summary>
         /// Which delete runs depends on the checked radio button: debug first, then subsystem, then
-        /// date. If none is checked, nothing runs and flag stays false, so the dialog closes with
+        /// date. If none is checked, nothing runs and deleted stays false, so the dialog closes with
         /// Cancel.
         /// </summary>
         private void btnDelete_Click(object sender, System.EventArgs e)
         {
-            bool flag = false;
+            bool deleted = false;
             if (rdoDebug.Checked == true)
             {
                 if (afilter != null)
@@ -207,7 +207,7 @@ namespace Intermec.Application.SmartSystems.EventViewer
                 {
                     reader.Query("DELETE FROM ErrorLog WHERE itcSeverity = 4");
                 }
-                flag = reader.Execute();
+                deleted = reader.Execute();
             }
             else
             {
@@ -238,7 +238,7 @@ namespace Intermec.Application.SmartSystems.EventViewer
                         reader.Query("DELETE FROM ErrorLog WHERE itcErrorDate < '" + dTime.ToString("s") + "'"
                             + " AND itcErrorModule = '" + escapeSql(cbxSubSystem.SelectedItem.ToString()) + "'");
                     }
-                    flag = reader.Execute();
+                    deleted = reader.Execute();
                 }
                 else if (rdoDate.Checked == true)
                 {
@@ -256,12 +256,12 @@ namespace Intermec.Application.SmartSystems.EventViewer
                     {
                         reader.Query("DELETE FROM ErrorLog WHERE itcErrorDate < '" + dTime.ToString("s") + "'");
                     }
-                    flag = reader.Execute();
+                    deleted = reader.Execute();
                 }
             }
             // The caller can read OK as "rows may have been deleted" and Cancel as "nothing
             // happened or the delete failed". Both outcomes close a modal dialog.
-            if (flag == true)
+            if (deleted == true)
             {
                 DialogResult = DialogResult.OK;
             }
