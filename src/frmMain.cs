@@ -558,8 +558,8 @@ namespace Intermec.Application.SmartSystems.EventViewer {
         | load in the literals |
         +---------------------*/
         private void loadLiterals() {
-            StringReader traReader = new StringReader(literals);
-            XmlTextReader xmlReader = new XmlTextReader(traReader);
+            StringReader textReader = new StringReader(literals);
+            XmlTextReader xmlReader = new XmlTextReader(textReader);
             xmlReader.XmlResolver = null;
 
             while (xmlReader.Read()) {
@@ -590,8 +590,8 @@ namespace Intermec.Application.SmartSystems.EventViewer {
         | load the severities  |
         +---------------------*/
         private void loadSeverity() {
-            StringReader traReader = new StringReader(literals);
-            XmlTextReader xmlReader = new XmlTextReader(traReader);
+            StringReader textReader = new StringReader(literals);
+            XmlTextReader xmlReader = new XmlTextReader(textReader);
             xmlReader.XmlResolver = null;
 
             while (xmlReader.Read()) {
@@ -1079,14 +1079,14 @@ namespace Intermec.Application.SmartSystems.EventViewer {
                     table.Rows[i]["Message Text"] = "XML file not found; Error parms: " + parms.Replace(";;", " ");
                 }
 
-                String sttr = table.Rows[i]["Message Text"].ToString();
+                String text = table.Rows[i]["Message Text"].ToString();
 
                 // Checked on the text that was just produced. %o markers come from itcErrorParams
                 // and %i markers from the P1 to P4 columns.
-                if (sttr.Contains("%o") || sttr.Contains("%O")) {
+                if (text.Contains("%o") || text.Contains("%O")) {
                     parseO(i);
                 }
-                if (sttr.Contains("%i") || sttr.Contains("%I")) {
+                if (text.Contains("%i") || text.Contains("%I")) {
                     parseI(i);
                 }
             }
@@ -1096,7 +1096,7 @@ namespace Intermec.Application.SmartSystems.EventViewer {
         | parse %i reference      |
         +-------------------------*/
         private void parseI(int rowNumber) {
-            String stre = table.Rows[rowNumber]["Message Text"].ToString();
+            String text = table.Rows[rowNumber]["Message Text"].ToString();
             DataTable arParams = new DataTable();
             String id = table.Rows[rowNumber]["itcErrorID"].ToString();
 
@@ -1108,49 +1108,49 @@ namespace Intermec.Application.SmartSystems.EventViewer {
 
             // Markers are matched case-insensitively by turning them all lower case first. An
             // empty parameter leaves its marker in the text.
-            stre = stre.Replace("%I", "%i"); // match on type
-            if (stre.Contains("%i1") && arParams.Rows[0]["itcErrorP1"].ToString() != "") {
-                stre = stre.Replace("%i1", arParams.Rows[0]["itcErrorP1"].ToString());
+            text = text.Replace("%I", "%i"); // match on type
+            if (text.Contains("%i1") && arParams.Rows[0]["itcErrorP1"].ToString() != "") {
+                text = text.Replace("%i1", arParams.Rows[0]["itcErrorP1"].ToString());
             }
-            if (stre.Contains("%i2") && arParams.Rows[0]["itcErrorP2"].ToString() != "") {
-                stre = stre.Replace("%i2", arParams.Rows[0]["itcErrorP2"].ToString());
+            if (text.Contains("%i2") && arParams.Rows[0]["itcErrorP2"].ToString() != "") {
+                text = text.Replace("%i2", arParams.Rows[0]["itcErrorP2"].ToString());
             }
-            if (stre.Contains("%i3") && arParams.Rows[0]["itcErrorP3"].ToString() != "") {
-                stre = stre.Replace("%i3", arParams.Rows[0]["itcErrorP3"].ToString());
+            if (text.Contains("%i3") && arParams.Rows[0]["itcErrorP3"].ToString() != "") {
+                text = text.Replace("%i3", arParams.Rows[0]["itcErrorP3"].ToString());
             }
-            if (stre.Contains("%i4") && arParams.Rows[0]["itcErrorP4"].ToString() != "") {
-                stre = stre.Replace("%i4", arParams.Rows[0]["itcErrorP4"].ToString());
+            if (text.Contains("%i4") && arParams.Rows[0]["itcErrorP4"].ToString() != "") {
+                text = text.Replace("%i4", arParams.Rows[0]["itcErrorP4"].ToString());
             }
 
-            table.Rows[rowNumber]["Message Text"] = stre; // save to data table
+            table.Rows[rowNumber]["Message Text"] = text; // save to data table
         } // end parseI
 
         /*-------------------------+
         | parse %o% references    |
         +-------------------------*/
         private void parseO(int rowNumber) {
-            String stre = table.Rows[rowNumber]["Message Text"].ToString();
-            String para = table.Rows[rowNumber]["itcErrorParams"].ToString();
-            string[] testArray = { ";;" };
+            String text = table.Rows[rowNumber]["Message Text"].ToString();
+            String parms = table.Rows[rowNumber]["itcErrorParams"].ToString();
+            string[] separator = { ";;" };
             // Empty entries are dropped, so an empty parameter moves every later one down by one
             // index.
-            string[] array = para.Split(testArray, StringSplitOptions.RemoveEmptyEntries);
+            string[] parameters = parms.Split(separator, StringSplitOptions.RemoveEmptyEntries);
 
             // Check for %o00 which has the same meaning as %o0
-            if (stre.Contains("%o00") || stre.Contains("%O00")) {
+            if (text.Contains("%o00") || text.Contains("%O00")) {
                 // This collapses "%o00" to "%o0", so parameter 0 fills it in the loop below. The
                 // case guard keeps other texts unchanged.
-                stre = stre.Replace("%o0", "%o");
-                stre = stre.Replace("%O0", "%o");
+                text = text.Replace("%o0", "%o");
+                text = text.Replace("%O0", "%o");
             }
 
             // Parameters are substituted by position: "%o0" gets the first, "%o1" the second, and
             // so on.
-            for (int i = 0; i < array.Length; ++i) {
-                stre = stre.Replace("%o" + i, array[i]);
-                stre = stre.Replace("%O" + i, array[i]);
+            for (int i = 0; i < parameters.Length; ++i) {
+                text = text.Replace("%o" + i, parameters[i]);
+                text = text.Replace("%O" + i, parameters[i]);
             }
-            table.Rows[rowNumber]["Message Text"] = stre; // save to data table
+            table.Rows[rowNumber]["Message Text"] = text; // save to data table
         } // end parseO
 
         /*----------------------------+
@@ -1171,8 +1171,8 @@ namespace Intermec.Application.SmartSystems.EventViewer {
 
             if (textFile != string.Empty) {
                 // Read from the object
-                StringReader traReader = new StringReader(textFile);
-                XmlTextReader xmlReader = new XmlTextReader(traReader);
+                StringReader textReader = new StringReader(textFile);
+                XmlTextReader xmlReader = new XmlTextReader(textReader);
                 xmlReader.XmlResolver = null;
 
                 while (xmlReader.Read()) {
