@@ -778,7 +778,7 @@ namespace Intermec.Application.SmartSystems.EventViewer {
         /*---------------------+
         | set the number of    |
         | messages on the form |
-        | of first */
+        +---------------------*/
 
         private void setMessageNumbers() {
             string strMessages = strCount; // literal for screen
@@ -1298,7 +1298,7 @@ namespace Intermec.Application.SmartSystems.EventViewer {
 
                 btnRefresh_Click(sender, e); // treat it like a refresh
             }
-        } // end deleteToolStripMenuItem_Clicked
+        } // end deleteToolStripMenuItem_Click
 
         /*------------------------+
         | frmMain_ResizeEnd       |
@@ -1771,7 +1771,7 @@ namespace Intermec.Application.SmartSystems.EventViewer {
 
         } // end dataGridView_ColHdrMouseClick
 
-        #endregion Button Listeners Listeners
+        #endregion Button Listeners
 
         /*--------------+
         | min           |
